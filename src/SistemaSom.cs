@@ -23,8 +23,9 @@ public class SistemaSom : MonoBehaviour
         {
             audioCamera.Pause();
         }
-        else if (!desativaSom)
+        else if (!desativaSom && !SistemaPause.isPause)
         {
+            // A paused game keeps its music paused until SistemaPause resumes it.
             audioCamera.UnPause();
         }
 
