@@ -128,7 +128,7 @@ public class Host
     static void Mostrar()
     {
         Console.WriteLine("scene " + PlayerLoop.scene);
-        foreach (var grupo in PlayerLoop.Ativos().GroupBy(o => o.name))
+        foreach (var grupo in PlayerLoop.ActiveObjects().GroupBy(o => o.name))
         {
             GameObject objeto = grupo.First();
             Text texto = objeto.GetComponent<Text>();

@@ -131,12 +131,12 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return PlayerLoop.Ativos().FirstOrDefault(o => o.name == name);
+            return PlayerLoop.ActiveObjects().FirstOrDefault(o => o.name == name);
         }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return PlayerLoop.Ativos().FirstOrDefault(o => o.tag == tag);
+            return PlayerLoop.ActiveObjects().FirstOrDefault(o => o.tag == tag);
         }
     }
 
@@ -426,7 +426,7 @@ namespace UnityEngine
             buildScene(numero);
         }
 
-        public static IEnumerable<GameObject> Ativos()
+        public static IEnumerable<GameObject> ActiveObjects()
         {
             return objetos.Where(o => o.activeSelf && !o.destruido).ToList();
         }
@@ -438,7 +438,7 @@ namespace UnityEngine
 
         static List<Behaviour> Behaviours()
         {
-            return Ativos().SelectMany(o => o.componentes).OfType<Behaviour>().Where(Vivo).ToList();
+            return ActiveObjects().SelectMany(o => o.componentes).OfType<Behaviour>().Where(Vivo).ToList();
         }
 
         internal static void Enviar(Behaviour behaviour, string mensagem, params object[] args)
@@ -541,7 +541,7 @@ namespace UnityEngine
         /// </summary>
         static void Fisica()
         {
-            List<Collider> caixas = Ativos().Select(o => o.GetComponent<Collider>()).Where(c => c != null && c.enabled).ToList();
+            List<Collider> caixas = ActiveObjects().Select(o => o.GetComponent<Collider>()).Where(c => c != null && c.enabled).ToList();
             var agora = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < caixas.Count; i++)
             {

@@ -139,12 +139,12 @@ public class Trabalhos : Sessao
         Digitar("wait 6", "click Play OpenGame", "key LEFT", "wait 1");
         Assert.True(Posicao("Main Camera").x < -0.9f);
         Assert.True(Posicao("Tubarao").x < 0);
-        GameObject chao = PlayerLoop.Ativos().First(o => o.GetComponent<ChaoMovimento>() != null);
+        GameObject chao = PlayerLoop.ActiveObjects().First(o => o.GetComponent<ChaoMovimento>() != null);
         GameObject peixe = GameObject.Find("Peixe(Clone)");
         float z = chao.transform.position.z;
         string antes = Digitar("key RIGHT", "key RIGHT", "wait 0.5");
         Assert.Equal(z - 14 * 0.54f, chao.transform.position.z, 1);
-        Assert.Contains(PlayerLoop.Ativos(), o => o.name == "ParedeGelo" && o.transform.position.z > -20);
+        Assert.Contains(PlayerLoop.ActiveObjects(), o => o.name == "ParedeGelo" && o.transform.position.z > -20);
         string depois = Digitar("wait 6");
         Assert.False(chao);
         Assert.False(peixe);
