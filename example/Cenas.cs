@@ -101,13 +101,13 @@ public static class Cenas
             chaos[i].AddComponent<Renderer>();
             chaos[i].AddComponent<ChaoMovimento>();
             Collider caixa = Caixa(chaos[i], new Vector3(0.8f, 1, 0.5f));
-            caixa.center = new Vector3(faixas[i], 0.5f, 0);
             if (i == 0)
             {
                 caixa.center = new Vector3(0, -1, 0);
             }
             else
             {
+                caixa.center = new Vector3(faixas[i], 0.5f, 0);
                 chaos[i].tag = "Obstaculo";
             }
         }
@@ -133,10 +133,11 @@ public static class Cenas
         destruir.AddComponent<DestruirObject>();
         Caixa(destruir, new Vector3(20, 20, 1));
 
-        Texto("Metros", "").gameObject.tag = "Metros";
-        GameObject.Find("Metros").AddComponent<Pontucao>();
-        Texto("Pontos", "0").gameObject.tag = "Pontos";
-        GameObject.Find("Pontos").AddComponent<Pontucao>();
+        foreach (Text placar in new[] { Texto("Metros", ""), Texto("Pontos", "0") })
+        {
+            placar.gameObject.tag = placar.gameObject.name;
+            placar.gameObject.AddComponent<Pontucao>();
+        }
         GameObject pausa = Novo("Pausa");
         SistemaPause sistemaPause = pausa.AddComponent<SistemaPause>();
         sistemaPause.imagePause = Imagem(pausa, "Pausar").sprite;

@@ -392,11 +392,8 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            objetos.Clear();
+            Esvaziar();
             destruir.Clear();
-            invocacoes.Clear();
-            rotinas.Clear();
-            tocando.Clear();
             frameCount = 0;
             cenaPedida = -1;
             scene = -1;
@@ -414,6 +411,13 @@ namespace UnityEngine
         /// </summary>
         public static void LoadScene(int numero)
         {
+            Esvaziar();
+            scene = numero;
+            buildScene(numero);
+        }
+
+        static void Esvaziar()
+        {
             foreach (GameObject objeto in objetos)
             {
                 objeto.destruido = true;
@@ -422,8 +426,6 @@ namespace UnityEngine
             invocacoes.Clear();
             rotinas.Clear();
             tocando.Clear();
-            scene = numero;
-            buildScene(numero);
         }
 
         public static IEnumerable<GameObject> ActiveObjects()
@@ -482,7 +484,8 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
-            for (var novos = Behaviours().Where(b => !b.iniciado).ToList(); novos.Count > 0; novos = Behaviours().Where(b => !b.iniciado).ToList())
+            List<Behaviour> novos;
+            while ((novos = Behaviours().Where(b => !b.iniciado).ToList()).Count > 0)
             {
                 foreach (Behaviour behaviour in novos)
                 {
