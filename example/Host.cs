@@ -5,12 +5,13 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 
 public class Host
 {
     static bool cenaNova;
-    const string Comandos = "commands: click OBJECT METHOD | key LEFT|RIGHT|UP|DOWN | swipe DX DY | answer RATED|REMIND|DECLINED | wait SECONDS";
+    const string Comandos = "commands: click OBJECT METHOD | key LEFT|RIGHT|UP|DOWN | swipe DX DY | answer RATED|REMIND|DECLINED|FINISHED|SKIPPED | wait SECONDS";
 
     public static void Main()
     {
@@ -57,7 +58,14 @@ public class Host
                     Arrastar(Numero(partes[1]), Numero(partes[2]));
                     break;
                 case "answer":
-                    MobileNativeRateUs.open?.Answer(Enum.Parse<MNDialogResult>(partes[1]));
+                    if (Enum.TryParse(partes[1], true, out ShowResult resultado))
+                    {
+                        Advertisement.Answer(resultado);
+                    }
+                    else
+                    {
+                        MobileNativeRateUs.open?.Answer(Enum.Parse<MNDialogResult>(partes[1]));
+                    }
                     break;
                 case "wait":
                     for (int i = 0; i < Math.Round(Numero(partes[1]) / 0.02f); i++)

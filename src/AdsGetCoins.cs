@@ -12,11 +12,17 @@ public class AdsGetCoins : MonoBehaviour
 
     public void ShowAd()
     {
-        // Nothing happens, and no fish are granted, when no advert is ready.
+        // Nothing happens, and no fish are granted, when no advert is ready. Fish are granted only
+        // when the advert is watched to the end.
         if (Advertisement.IsReady())
         {
-            Advertisement.Show();
-            Recorde.AtribuirFish(50);
+            Advertisement.Show(new ShowOptions { resultCallback = resultado =>
+            {
+                if (resultado == ShowResult.Finished)
+                {
+                    Recorde.AtribuirFish(50);
+                }
+            } });
         }
     }
 }

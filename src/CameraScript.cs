@@ -56,6 +56,9 @@ public class CameraScript : MonoBehaviour {
 		
 		}
 
+        // y goes back to where the shake began; LateUpdate brings x back to the target.
+        transform.position = new Vector3(transform.position.x, originalCamPos.y, originalCamPos.z);
+
 	}
 
 }

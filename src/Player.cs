@@ -64,9 +64,8 @@ public class Player : MonoBehaviour
     {
         DirecaoToque.DirecaoToqueEnum dir = direcaoToque.GetSwipeDirection();
 
-        // && binds tighter than ||, so the pause check applies only to the swipe, not the arrow
-        // key.
-        if (Input.GetKeyDown(KeyCode.RightArrow) || dir == DirecaoToque.DirecaoToqueEnum.Direita && !SistemaPause.isPause)
+        // Neither the arrow key nor the swipe moves the penguin while paused.
+        if ((Input.GetKeyDown(KeyCode.RightArrow) || dir == DirecaoToque.DirecaoToqueEnum.Direita) && !SistemaPause.isPause)
         {
             animator.SetBool("AndarDir", true);
             // Lanes are x = -1, 0 and 1. Checking both the current and target x keeps queued moves
@@ -74,7 +73,7 @@ public class Player : MonoBehaviour
             if (transform.position.x < 1 && targetPosition.x < 1)
                 targetPosition += Vector3.right;
         }
-        else if (Input.GetKeyDown(KeyCode.LeftArrow) || dir == DirecaoToque.DirecaoToqueEnum.Esquerda && !SistemaPause.isPause)
+        else if ((Input.GetKeyDown(KeyCode.LeftArrow) || dir == DirecaoToque.DirecaoToqueEnum.Esquerda) && !SistemaPause.isPause)
         {
             animator.SetBool("AndarEsq", true);
             if (transform.position.x > -1 && targetPosition.x > -1)
@@ -95,7 +94,7 @@ public class Player : MonoBehaviour
 
             }
         }
-        if (Input.GetKeyDown(KeyCode.DownArrow) || dir == DirecaoToque.DirecaoToqueEnum.Baixo && !SistemaPause.isPause)
+        if ((Input.GetKeyDown(KeyCode.DownArrow) || dir == DirecaoToque.DirecaoToqueEnum.Baixo) && !SistemaPause.isPause)
         {
             animator.SetTrigger("Deslizar");
         }

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Instances share statics. The one tagged Metros supplies the distance text and the one tagged
-/// Pontos the score text.
+/// Instances share statics. The one tagged Metros supplies the distance text and counts the
+/// distance, and the one tagged Pontos the score text.
 /// </summary>
 public class Pontucao : MonoBehaviour
 {
@@ -39,7 +39,7 @@ public class Pontucao : MonoBehaviour
     {
         AtualizarRecorde();
 
-        if (GerenciarVariavel.isGameOver) {
+        if (GerenciarVariavel.isGameOver || !gameObject.CompareTag("Metros")) {
             return;
         }
 

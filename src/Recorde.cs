@@ -31,7 +31,7 @@ public class Recorde : MonoBehaviour
     public static void AtribuirFish(int atribuir)
     {
         
-        int total = recorde + atribuir;
+        int total = PlayerPrefs.GetInt("Recorde") + atribuir;
 
         PlayerPrefs.SetInt("Recorde", total);
         PlayerPrefs.Save();

@@ -401,6 +401,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             Application.quitRequested = false;
             Advertisements.Advertisement.iniciado = false;
+            Advertisements.Advertisement.open = null;
             Social.Active = null;
             GooglePlayGames.PlayGamesPlatform.Instance = null;
             MobileNativeRateUs.open = null;

@@ -69,13 +69,13 @@ public class Regras : Sessao
         Pontucao.ZerarMetros(1001, 0);
         Digitar("wait 0.1");
         float velocidade = GerenciarVariavel.velocidadeJogo;
-        Assert.True(velocidade > 14);
+        Assert.Equal(15, velocidade);
         Pontucao.ZerarMetros(1900, 0);
         Digitar("wait 0.1");
         Assert.Equal(velocidade, GerenciarVariavel.velocidadeJogo);
         Pontucao.ZerarMetros(2001, 0);
         Digitar("wait 0.1");
-        Assert.True(GerenciarVariavel.velocidadeJogo > velocidade);
+        Assert.Equal(16, GerenciarVariavel.velocidadeJogo);
     }
 
     [Fact]

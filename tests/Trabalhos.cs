@@ -30,11 +30,12 @@ public class Trabalhos : Sessao
     }
 
     [Fact]
-    public void Anuncio_assistido_da_50_peixes()
+    public void Anuncio_assistido_da_50_peixes_e_pulado_nenhum()
     {
-        string menu = Digitar("wait 6", "click Ads ShowAd");
-        Assert.Contains("[Ad shown]", menu);
-        Assert.Contains("Recorde (0, 0, 0) text \"50\"", menu);
+        Assert.Contains("[Ad shown]", Digitar("wait 6", "click Ads ShowAd"));
+        Assert.Contains("Recorde (0, 0, 0) text \"50\"", Digitar("answer FINISHED"));
+        Assert.Equal(50, PlayerPrefs.GetInt("Recorde"));
+        Digitar("click Ads ShowAd", "answer SKIPPED");
         Assert.Equal(50, PlayerPrefs.GetInt("Recorde"));
     }
 
@@ -156,7 +157,8 @@ public class Trabalhos : Sessao
     {
         Digitar("wait 6", "click Play OpenGame", "key RIGHT", "wait 1");
         int metros = int.Parse(Texto("Metros").Replace("Distance: ", ""));
-        Assert.True(metros > 0);
+        // Speed 14 adds 4 about every 0.1 s.
+        Assert.InRange(metros, 4 * 8, 4 * 10);
         Digitar("wait 10");
         Assert.True(int.Parse(Texto("Metros").Replace("Distance: ", "")) > metros);
         int pontos = int.Parse(Texto("Pontos"));
