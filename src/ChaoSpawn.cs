@@ -27,7 +27,7 @@ public class ChaoSpawn : MonoBehaviour {
            int index = TipoChao();
            posicao = new Vector3(transform.position.x, preFab[index].transform.position.y, transform.position.z);
 
-           GameObject chao = Instantiate(preFab[index], posicao, preFab[index].transform.rotation) as GameObject;
+           GameObject chao = Instantiate(preFab[index], posicao, preFab[index].transform.rotation);
            // Requires an object named Chao in the scene.
            chao.transform.parent = GameObject.Find("Chao").transform;
 

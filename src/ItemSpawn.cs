@@ -45,7 +45,7 @@ public class ItemSpawn : MonoBehaviour
 
             // x is the lane; fish appear 25 units ahead.
             Vector3 posicao = new Vector3(localSpawn, 0.8f, 25);
-            GameObject itemPeixe = Instantiate(prefabItemPeixe, posicao, prefabItemPeixe.transform.rotation) as GameObject;
+            GameObject itemPeixe = Instantiate(prefabItemPeixe, posicao, prefabItemPeixe.transform.rotation);
             itemPeixe.transform.parent = GameObject.Find("Itens").transform;
         
             contItem++;
